@@ -1,0 +1,42 @@
+/*
+ * Wraps Unity's Social API. Auth starts asynchronous local-user authentication and passes
+ * ProcessAuthentication as the callback, which only logs success or failure. ShowLeaderboardUI
+ * opens the platform's leaderboard view.
+ */
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+namespace GameCenter
+{
+    public static class GameCenterAuth
+    {
+        static Action<bool> bp = ProcessAuthentication;
+
+        public static void Auth()
+        {
+            Social.localUser.Authenticate((Action<bool>)ProcessAuthentication);
+        }
+
+        static void ProcessAuthentication(bool success)
+        {
+            if (success)
+            {
+                Debug.Log("Authenticated, checking achievements");
+            }
+            else
+            {
+                Debug.Log("Failed to authenticate");
+            }
+        }
+
+        public static void ShowLeaderboardUI()
+        {
+            Social.ShowLeaderboardUI();
+        }
+
+        public static void ReportScore(long score)
+        {
+        }
+    }
+}

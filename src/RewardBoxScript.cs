@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class RewardBoxScript : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
