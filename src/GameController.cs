@@ -67,6 +67,9 @@ public class GameController : MonoBehaviour
         // 60fpsカクツキ解消
         Application.targetFrameRate = 60;
 
+        // GameCenter認証
+        GameCenter.GameCenterAuth.Auth();
+
         // 保存データ初期化
         totalTapText.text = GameCommon.totalTap.ToString("N0");
         storyIndexText.text = StoryText.storyIndexTexts[GameCommon.storyNumber];

@@ -44,6 +44,9 @@ namespace Common
         public const string GOOGLE_ADMOB_ADUNITID_INTERSTITIAL_ANDROID = "YOUR_ADMOB_INTERSTITIAL_ANDROID_ID";		
         public const string GOOGLE_ADMOB_ADUNITID_REWARDVIDEO_ANDROID_BONUS = "YOUR_ADMOB_REWARDVIDEO_ANDROID_ID";
 
+        //GameCenter--------------------
+        public const string GAMECENTER_LEADERBOARD_ID = "YOUR_GAMECENTER_LEADERBOARD_ID";
+
         //--------------------
         public static readonly string[] APP_NAMES =
         {

@@ -1,7 +1,8 @@
 /*
  * Wraps Unity's Social API. Auth starts asynchronous local-user authentication and passes
  * ProcessAuthentication as the callback, which only logs success or failure. ShowLeaderboardUI
- * opens the platform's leaderboard view.
+ * opens the platform's leaderboard view. ReportScore sends a score to the leaderboard and logs the
+ * outcome.
  */
 using System;
 using UnityEngine;
@@ -37,6 +38,17 @@ namespace GameCenter
 
         public static void ReportScore(long score)
         {
+            Social.ReportScore(score, Common.Define.GAMECENTER_LEADERBOARD_ID, (bool success) =>
+            {
+                if (success)
+                {
+                    Debug.Log("Reported score " + score);
+                }
+                else
+                {
+                    Debug.Log("Failed to report score");
+                }
+            });
         }
     }
 }
