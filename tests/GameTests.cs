@@ -125,7 +125,7 @@ public class GameTests
 
     string ShowChoice(int coins)
     {
-        Saved("TotalTap_12", 59999, "StoryNumber_12", 6, "StoryRound_12", 19, "Coin_12", coins);
+        Saved("TotalTap_12", 59999, "StoryNumber_12", 6, "StoryRound_12", 19, "BackgroundSpriteIndex_12", 2, "Coin_12", coins);
         Launch();
         Do("title", "tap", "close", "wait 3");
         PlayStory();
@@ -249,7 +249,7 @@ public class GameTests
         Assert.Contains("story 第2章 風船の町", screen);
         Assert.DoesNotContain("story: ", screen);
         Assert.Contains("object StageObject4", screen);
-        Assert.Contains("pose LeftWalk", screen);
+        Assert.Contains("gauge 1.00  pose LeftWalk", screen);
         Assert.Equal(3, PlayerPrefs.GetInt("StoryNumber_12"));
         Assert.Equal(4, PlayerPrefs.GetInt("StoryRound_12"));
     }
