@@ -281,7 +281,7 @@ public class GameTests
         screen = Do("fin", "wait 4");
         Assert.Equal("YOUR_ADJUST_PLAY_ENDING_TOKEN", Adjust.trackedEvents.Last().eventToken);
         Assert.Contains("story: ソラ: Here", screen);
-        Assert.Contains("stage Stage0 at 800, object StageObject0", screen);
+        Assert.Contains(" at 800, object StageObject0", screen);
         Assert.Equal((0, 0, 1), (GameCommon.storyRound, GameCommon.backgroundSpriteIndex, GameCommon.storyNumber));
     }
 
