@@ -51,7 +51,7 @@ namespace Example
                 "totalTapText", taps, "storyIndexText", storyIndex, "storyTitleText", storyTitle, "coinText", coins,
                 "rewardShowButton", watchButton, "rewardExitButton", exitButton);
 
-            // メーター: the character's poses, the scrolling stage and the balloons
+            // The meter: the character's poses, the scrolling stage and the balloons
             GameObject meterObject = Make("Meter");
             meter = meterObject.AddComponent<Image>();
             List<object> meterFields = new List<object> { "meterImage", meter };
@@ -92,7 +92,7 @@ namespace Example
                 "backgroundSprite", Sprites("Stage", 4), "backgroundObject", backgroundObject.gameObject,
                 "backgroundObjectImage", backgroundObject, "backgroundObjectSprite", Sprites("StageObject", 20));
 
-            // ストーリー: the story window, the choice window and the finish
+            // The story: its window, the choice window and the finish
             storyWindow = Make("StoryWindow", false);
             choiceWindow = Make("ChoiceWindow", false);
             finish = Make("Finish", false, storyWindow);
