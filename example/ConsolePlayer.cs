@@ -236,8 +236,6 @@ namespace Example
                         Console.WriteLine("no ad on screen");
                         break;
                     }
-                    // the player looks at the ad for a second before closing it
-                    Wait(1);
                     Ad.onScreen.Close(words[0] == "close");
                     break;
                 case "leaderboard":

@@ -136,7 +136,8 @@ public class GameController : MonoBehaviour
         {
             Reward();
             GameCommon.isShowAdMobReward = false;
-            GameCommon.isInstantiateAdMobReward = true;
+            // 表示中の広告は閉じた後に作り直す
+            GameCommon.isInstantiateAdMobReward = !GameCommon.isShowAdmob;
 
         }
         if (!GameCommon.isBonus && GameCommon.isShowRewardBox)
@@ -308,6 +309,7 @@ public class GameController : MonoBehaviour
     // ◆コイン獲得後exitボタン◆---------------------------
     public void OnClickExitBonus()
     {
+        Destroy(reward);
         GameCommon.isInstantiateAdMobReward = true;
     }
 
@@ -321,21 +323,22 @@ public class GameController : MonoBehaviour
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
+            Destroy(interstitial);
             return;
         }else{
-            // Adjust広告IDセット
-            com.adjust.sdk.AdjustEvent adjustEvent = new com.adjust.sdk.AdjustEvent(Common.AdjustSetting.admobInterstitialID);
-            adjustEvent.setRevenue(Common.AdjustSetting.admobInterstitialPrice, "JPY"); // Eventの金額をセット
-            com.adjust.sdk.Adjust.trackEvent(adjustEvent);
-            // Adjust広告IDセット終了-------------------
-
             if (IniterstitialFlg)
             {
+                // Adjust広告IDセット
+                com.adjust.sdk.AdjustEvent adjustEvent = new com.adjust.sdk.AdjustEvent(Common.AdjustSetting.admobInterstitialID);
+                adjustEvent.setRevenue(Common.AdjustSetting.admobInterstitialPrice, "JPY"); // Eventの金額をセット
+                com.adjust.sdk.Adjust.trackEvent(adjustEvent);
+                // Adjust広告IDセット終了-------------------
+
                 StartCoroutine(IniterstitialStatusCheck());
 				GameCommon.isShowAdmob = true;
                 googleAdmobInterstitial.ShowInterstitialAds();
             }else{
-
+                Destroy(interstitial);
             }
         }
     }
@@ -343,11 +346,14 @@ public class GameController : MonoBehaviour
     // インステ表示終了判定チェック
     private IEnumerator IniterstitialStatusCheck()
     {
+        // 表示した広告を見る(次の広告は表示の次のフレームで作られる)
+        GoogleAdmobInterstitial shownInterstitial = googleAdmobInterstitial;
+        GameObject shownObject = interstitial;
         while (true)
         {
-            if (googleAdmobInterstitial.GetInterstitialStatus("Close"))
+            if (shownInterstitial.GetInterstitialStatus("Close"))
             {
-                Destroy(interstitial);;
+                Destroy(shownObject);
                 break;
             }
             yield return new WaitForSeconds(0.1f);
@@ -382,13 +388,14 @@ public class GameController : MonoBehaviour
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
+            Destroy(reward);
             return;
         }else if (RewardVideoFlg){
             StartCoroutine(RewardVideoStatusCheck());
 			GameCommon.isShowAdmob = true;
             googleAdmobRewardVideo.ShowRewardVideo();
         }else{
-            
+            Destroy(reward);
         }
     }
 

@@ -80,6 +80,17 @@ public class GoogleAdmobInterstitial : MonoBehaviour
     }
 
     /// <summary>
+    /// 破棄時にインタースティシャル広告を破棄.
+    /// </summary>
+    private void OnDestroy()
+    {
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
+    }
+
+    /// <summary>
     /// 広告ユニットID.
     /// </summary>
     /// <returns>広告ユニットID.</returns>

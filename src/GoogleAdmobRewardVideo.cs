@@ -86,6 +86,20 @@ public class GoogleAdmobRewardVideo : MonoBehaviour
     }
 
     /// <summary>
+    /// 破棄時にハンドラを外す.
+    /// </summary>
+    private void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+        RewardBasedVideoAd.Instance.OnAdStarted -= this.HandleRewardBasedVideoStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
+    }
+
+    /// <summary>
     /// 広告ロード処理.
     /// </summary>
     public void RequestRewardBasedVideo()
@@ -99,6 +113,9 @@ public class GoogleAdmobRewardVideo : MonoBehaviour
                 this.adUnitId = "unexpected_platform";
                 break;
         }
+        // 前の動画の終了・クローズを持ち越さない
+        this.isRewardVideoEnd = false;
+        this.isRewardVideoClosed = false;
         AdRequest request = new AdRequest.Builder().Build();
         this.rewardBasedVideo.LoadAd(request, this.adUnitId);
     }

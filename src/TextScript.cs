@@ -51,11 +51,12 @@ public class TextScript : MonoBehaviour
         else
         {
             // Clears the hint only on the first frame after bonus ends, so the revealing line is
-            // not wiped every frame.
+            // not wiped every frame, and has the current line revealed again.
             if (isShowBonusText)
             {
                 isShowBonusText = false;
                 commentText.text = string.Empty;
+                lastUpdateCharacter = -1;
             }
             if (currentLine < StoryText.playCommentTexts.Length)
             {

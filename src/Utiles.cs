@@ -29,7 +29,7 @@ public class Utiles : MonoBehaviour
     {
         // Floor of log10 plus one: 999 gives 2.9996, which becomes 2 + 1 = 3, and 1000 gives 4.
         // Zero is special-cased because its logarithm is negative infinity.
-        return (num == 0 ? 1 : (int)Mathf.Log10(num) + 1);
+        return (num == 0 ? 1 : (int)System.Math.Log10(num) + 1);
     }
 
     /// <summary>

@@ -149,7 +149,7 @@ namespace UnityEngine
     /// <summary>
     /// The stand-in's player. Load enters objects into the scene; Frame runs one frame: Start, then
     /// Update for the enabled components of active objects in the order they entered, then the
-    /// coroutines that are due, then the Destroy calls of the frame.
+    /// coroutines that are due, then the Destroy calls of the frame (OnDestroy).
     /// </summary>
     public static class Scene
     {
@@ -196,6 +196,10 @@ namespace UnityEngine
             }
             foreach (GameObject gameObject in destroyed)
             {
+                foreach (MonoBehaviour behaviour in behaviours.Where(b => b.gameObject == gameObject && b.awoken).ToArray())
+                {
+                    Send(behaviour, "OnDestroy");
+                }
                 behaviours.RemoveAll(b => b.gameObject == gameObject);
                 coroutines.RemoveAll(c => c.owner.gameObject == gameObject);
             }

@@ -244,7 +244,7 @@ public class GameTests
         Assert.Contains("taps 12,000", screen);
         Assert.Contains("story: ソラ: The h", screen);
         Assert.DoesNotContain("[next]", screen);
-        Assert.Contains("story: トリ: Where are you running to? / どこへ走っていくの？  [next]", Do("close", "next", "wait 3"));
+        Assert.Contains("story: トリ: Where are you running to? / どこへ走っていくの？  [next]", Do("close", "wait 1", "next", "wait 3"));
         screen = Do("next", "wait 3", "next", "wait 6", "tap");
         Assert.Contains("story 第2章 風船の町", screen);
         Assert.DoesNotContain("story: ", screen);
@@ -351,7 +351,7 @@ public class GameTests
     [Fact]
     public void RewardVideoWatchedToItsEndStartsTheBonus()
     {
-        Assert.Contains("reward box: watch (wait), exit (wait)", ShowRewardBox());
+        Assert.Contains("reward box: watch (wait), exit (wait)", ShowRewardBox(119));
         Assert.Contains("the touch on WatchButton reached nothing", Do("reward"));
         Assert.Contains("on screen: RewardBasedVideoAd", Do("wait 1", "reward"));
         string screen = Do("close", "wait 0.2");
@@ -359,7 +359,9 @@ public class GameTests
         Assert.Contains("  bonus", screen);
         Assert.DoesNotContain("reward box", screen);
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
-        Assert.DoesNotContain("bonus", Do("wait 16"));
+        screen = Do("wait 16");
+        Assert.DoesNotContain("bonus", screen);
+        Assert.Contains("comment: いい調子！", screen);
     }
 
     [Fact]
@@ -398,13 +400,13 @@ public class GameTests
     {
         Saved("TotalTap_12", 740, "StoryNumber_12", 2);
         string screen = Launch();
-        Assert.Contains("Adjust: YOUR_ADJUST_INTERSTITIAL_TOKEN 0.5 JPY", screen);
         Assert.DoesNotContain("on screen:", screen);
         screen = Do("title", "tap 20");
         Assert.Contains("Adjust: YOUR_ADJUST_INTERSTITIAL_TOKEN 0.5 JPY", screen);
         Assert.Contains("taps 750", screen);
         Assert.Contains("on screen: InterstitialAd ca-app-pub-3940256099942544/1033173712", screen);
-        Assert.DoesNotContain("on screen:", Do("close"));
+        Assert.DoesNotContain("on screen:", Do("close", "wait 0.2"));
+        Assert.False(Assert.Single(UnityEngine.Object.FindObjectsOfType<GoogleAdmobInterstitial>()).GetInterstitialStatus("Close"));
     }
 
     [Fact]
