@@ -183,7 +183,7 @@ public class BalloonScript : MonoBehaviour
     public void Save(int coin)
     {
         // This overwrites the whole running total under one key and flushes to disk on every tap.
-        PlayerPrefs.SetInt("Coin_12", coin);
+        PlayerPrefs.SetInt(GameCommon._Coin, coin);
         PlayerPrefs.Save();
     }
 }

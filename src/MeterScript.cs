@@ -574,31 +574,31 @@ public class MeterScript : MonoBehaviour
 
     public void Initialize()
     {
-        GameCommon.flyBestTime = PlayerPrefs.GetString("FlyBestTime_12") != string.Empty ? float.Parse(PlayerPrefs.GetString("FlyBestTime_12")) : 0f;
-        GameCommon.flyBestTimeText = PlayerPrefs.GetString("FlyBestTimeText_12") != string.Empty ?  PlayerPrefs.GetString("FlyBestTimeText_12") : "00:00:00";
-        GameCommon.scrollDirection = PlayerPrefs.GetInt("ScrollDirection_12");
-        if(PlayerPrefs.GetString("BackgroundPoint_12") != string.Empty)
+        GameCommon.flyBestTime = PlayerPrefs.GetString(GameCommon._FlyBestTime) != string.Empty ? float.Parse(PlayerPrefs.GetString(GameCommon._FlyBestTime)) : 0f;
+        GameCommon.flyBestTimeText = PlayerPrefs.GetString(GameCommon._FlyBestTimeText) != string.Empty ?  PlayerPrefs.GetString(GameCommon._FlyBestTimeText) : "00:00:00";
+        GameCommon.scrollDirection = PlayerPrefs.GetInt(GameCommon._ScrollDirection);
+        if(PlayerPrefs.GetString(GameCommon._BackgroundPoint) != string.Empty)
         {
-            background.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString("BackgroundPoint_12")), 525, 0);
-            backgroundObject.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString("BackgroundObjectPoint_12")), 525, 0);
-            road1.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString("Road1Point_12")), -60, 0);
-            road2.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString("Road2Point_12")), -60, 0);
-            pole1.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString("Pole1Point_12")), 374, 0);
-            pole2.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString("Pole2Point_12")), 374, 0);
+            background.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString(GameCommon._BackgroundPoint)), 525, 0);
+            backgroundObject.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString(GameCommon._BackgroundObjectPoint)), 525, 0);
+            road1.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString(GameCommon._Road1Point)), -60, 0);
+            road2.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString(GameCommon._Road2Point)), -60, 0);
+            pole1.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString(GameCommon._Pole1Point)), 374, 0);
+            pole2.transform.localPosition = new Vector3(float.Parse(PlayerPrefs.GetString(GameCommon._Pole2Point)), 374, 0);
         }
     }
 
     public void Save(string flyBestTime, string flyBestTimeText, int scrollDirection, string backgroundPoint, string backgroundObjectPoint, string road1Point, string road2Point, string pole1Point, string pole2Point)
     {
-        PlayerPrefs.SetString("FlyBestTime_12", flyBestTime);
-        PlayerPrefs.SetString("FlyBestTimeText_12", flyBestTimeText);
-        PlayerPrefs.SetInt("ScrollDirection_12", scrollDirection);
-        PlayerPrefs.SetString("BackgroundPoint_12", backgroundPoint);
-        PlayerPrefs.SetString("BackgroundObjectPoint_12", backgroundObjectPoint);
-        PlayerPrefs.SetString("Road1Point_12", road1Point);
-        PlayerPrefs.SetString("Road2Point_12", road2Point);
-        PlayerPrefs.SetString("Pole1Point_12", pole1Point);
-        PlayerPrefs.SetString("Pole2Point_12", pole2Point);
+        PlayerPrefs.SetString(GameCommon._FlyBestTime, flyBestTime);
+        PlayerPrefs.SetString(GameCommon._FlyBestTimeText, flyBestTimeText);
+        PlayerPrefs.SetInt(GameCommon._ScrollDirection, scrollDirection);
+        PlayerPrefs.SetString(GameCommon._BackgroundPoint, backgroundPoint);
+        PlayerPrefs.SetString(GameCommon._BackgroundObjectPoint, backgroundObjectPoint);
+        PlayerPrefs.SetString(GameCommon._Road1Point, road1Point);
+        PlayerPrefs.SetString(GameCommon._Road2Point, road2Point);
+        PlayerPrefs.SetString(GameCommon._Pole1Point, pole1Point);
+        PlayerPrefs.SetString(GameCommon._Pole2Point, pole2Point);
         PlayerPrefs.Save();
     }
 }

@@ -118,8 +118,8 @@ public class StageFadeScript : MonoBehaviour
 
     public void Save(int backgroundSpriteIndex, int storyRound)
     {
-        PlayerPrefs.SetInt("BackgroundSpriteIndex_12", backgroundSpriteIndex);
-        PlayerPrefs.SetInt("StoryRound_12", storyRound);
+        PlayerPrefs.SetInt(GameCommon._BackgroundSpriteIndex, backgroundSpriteIndex);
+        PlayerPrefs.SetInt(GameCommon._StoryRound, storyRound);
         PlayerPrefs.Save();
     }
 }

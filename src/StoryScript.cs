@@ -210,7 +210,7 @@ public class StoryScript : MonoBehaviour {
 	public void Select5() {
 		if (GameCommon.coin >= 10000 && !GameCommon.isFadeOutEvent && !GameCommon.isFadeInEvent) {
 			GameCommon.coin -= 10000;
-			PlayerPrefs.SetInt("Coin_12", GameCommon.coin);
+			PlayerPrefs.SetInt(GameCommon._Coin, GameCommon.coin);
 			PlayerPrefs.Save();
 			currentLine = 0;
 			GameCommon.storyNumber = 11;

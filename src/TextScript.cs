@@ -118,12 +118,12 @@ public class TextScript : MonoBehaviour
     public void Initialize()
     {
         // A missing key gives 0, so a first run starts at the first line.
-        currentLine =  PlayerPrefs.GetInt("PlayComment_12");
+        currentLine =  PlayerPrefs.GetInt(GameCommon._PlayComment);
     }
 
     public void Save(int playComment)
     {
-        PlayerPrefs.SetInt("PlayComment_12", playComment);
+        PlayerPrefs.SetInt(GameCommon._PlayComment, playComment);
         PlayerPrefs.Save();
     }
 }
