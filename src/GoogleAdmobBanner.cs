@@ -51,11 +51,11 @@ public class GoogleAdmobBanner : MonoBehaviour
         //----------切り替え----------
         if (Debug.isDebugBuild)
         {
-            adUnitId = "ca-app-pub-3940256099942544/6300978111";
+            adUnitId = Common.Define.GOOGLE_ADMOB_ADUNITID_BANNER_ANDROID_TEST;
         }
         else
         {
-            adUnitId = "YOUR_ADMOB_BANNER_ANDROID_ID";
+            adUnitId = Common.Define.GOOGLE_ADMOB_ADUNITID_BANNER_ANDROID;
         }
 
         // 広告ロードのためのリクエストを作る
