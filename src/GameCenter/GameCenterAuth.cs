@@ -4,7 +4,6 @@
  * opens the platform's leaderboard view. ReportScore sends a score to the leaderboard and logs the
  * outcome.
  */
-using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
@@ -12,11 +11,9 @@ namespace GameCenter
 {
     public static class GameCenterAuth
     {
-        static Action<bool> bp = ProcessAuthentication;
-
         public static void Auth()
         {
-            Social.localUser.Authenticate((Action<bool>)ProcessAuthentication);
+            Social.localUser.Authenticate(ProcessAuthentication);
         }
 
         static void ProcessAuthentication(bool success)
